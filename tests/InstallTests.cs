@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using VmBRSetupHost;
+using Xunit;
+
+namespace VmBRSetup.Tests
+{
+    public class InstallTests
+    {
+        internal static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int nPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return nPort;
+        }
+
+        /// <summary>
+        /// Removes the product key an install writes, and its parent when nothing else is in it.
+        /// </summary>
+        internal static void RemoveProductKey()
+        {
+            Registry.LocalMachine.DeleteSubKeyTree(VmHostWindow.ProductKey, false);
+            using (RegistryKey regkeyVendor = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Cyleno"))
+            {
+                if (regkeyVendor == null || regkeyVendor.SubKeyCount + regkeyVendor.ValueCount > 0)
+                {
+                    return;
+                }
+            }
+            Registry.LocalMachine.DeleteSubKey(@"SOFTWARE\Cyleno");
+        }
+
+        [Fact]
+        public void FreshInstallWalksFromWelcomeToFinishedAndRecordsTheDatabase()
+        {
+            string strVbrPort = FreePort().ToString();
+            string strCatalogPort = (int.Parse(strVbrPort) == 65535 ? 1024 : int.Parse(strVbrPort) + 1).ToString();
+            string strAccount = Environment.MachineName + @"\" + Environment.UserName;
+            TextWriter consoleOut = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                using (SetupDriver driver = new SetupDriver())
+                {
+                    List<string> lstVisited = new List<string> { driver.PageName };
+                    driver.Next();
+                    lstVisited.Add(driver.PageName);
+                    driver.Next();
+                    lstVisited.Add(driver.PageName);
+                    Assert.Equal(strAccount, driver.Find<ComboBox>("cmbServiceUsername").Text);
+                    driver.Find<TextBox>("tbServicePassword").Text = "Secret1";
+                    driver.Next();
+                    lstVisited.Add(driver.PageName);
+                    driver.Find<RadioButton>("rbSQLInstallNew").Checked = true;
+                    driver.Next();
+                    lstVisited.Add(driver.PageName);
+                    driver.Find<TextBox>("tbVBRPort").Text = strVbrPort;
+                    driver.Find<TextBox>("tbCatalogPort").Text = strCatalogPort;
+                    driver.Next();
+                    lstVisited.Add(driver.PageName);
+                    driver.Next();
+                    lstVisited.Add(driver.PageName);
+                    Assert.Equal("&Install", driver.Find<Button>("btnNext").Text);
+                    driver.Next();
+                    lstVisited.Add(driver.PageName);
+
+                    Assert.Equal(new[] { "wizardPageWelcome", "wizardPage", "wizardPageCredUI", "wizardPageSQL", "wizardPagePort",
+                                         "wizardPageDirInfo", "wizardPageReadyToInstall", "wizardPageFinished" }, lstVisited);
+                    Assert.True(driver.Find<Label>("lblSetupSuccess").Visible);
+                    Assert.Empty(driver.Messages);
+                }
+
+                string strPrinted = output.ToString();
+                string strInstance = (string)new VmBRDialogEngine().GetInstallStagePrereqParameter("Sql2008")[0];
+                foreach (string strLine in new[] { "VbrServiceUser = " + strAccount, "CatalogServiceUser = " + strAccount,
+                                                   "VbrServicePort = " + strVbrPort, "CatalogServicePort = " + strCatalogPort,
+                                                   "VbrSqlSrv = " + Environment.MachineName + @"\" + strInstance, "VbrSqlDB = CylenoBackup" })
+                {
+                    Assert.Contains(strLine, strPrinted);
+                }
+                Assert.DoesNotContain("Secret1", strPrinted);
+                using (RegistryKey regkeyProduct = Registry.LocalMachine.OpenSubKey(VmHostWindow.ProductKey))
+                {
+                    Assert.Equal(Environment.MachineName, regkeyProduct.GetValue("SqlServerName"));
+                    Assert.Equal(strInstance, regkeyProduct.GetValue("SqlInstanceName"));
+                    Assert.Equal("CylenoBackup", regkeyProduct.GetValue("SqlDatabaseName"));
+                }
+            }
+            finally
+            {
+                Console.SetOut(consoleOut);
+                RemoveProductKey();
+            }
+        }
+    }
+}
