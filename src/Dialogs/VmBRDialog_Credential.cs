@@ -70,7 +70,7 @@ namespace VmBRSetup.Dialogs {
                 isValid = m_dialogEngineParam.CustomDialogExecutor.ExecuteCheckCustomDialog(wizardPageCredUI);
             } 
             else {
-                MessageBox.Show(string.Format(VmBRSetup.IDS_ACCOUNT_LOOKUP_FAILED, cmbServiceUsername.Text), VmBRSetup.IDS_MB_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(string.Format(VmBRSetup.IDS_ACCOUNT_LOOKUP_FAILED, cmbServiceUsername.Text, System.Runtime.InteropServices.Marshal.GetLastWin32Error()), VmBRSetup.IDS_MB_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             return isValid;
