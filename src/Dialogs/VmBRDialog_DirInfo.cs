@@ -105,11 +105,11 @@ namespace VmBRSetup.Dialogs {
                         }
                         else {
                             // The loop continues, so the browser is shown again after the message.
-                            MessageBox.Show(VmBRSetup.IDS_NETWORK_DRIVE, VmBRSetup.IDS_MB_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(string.Format(VmBRSetup.IDS_NETWORK_DRIVE, path), VmBRSetup.IDS_MB_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                     catch (Exception) {
-                        MessageBox.Show(VmBRSetup.IDS_INVALID_PATH, VmBRSetup.IDS_MB_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(string.Format(VmBRSetup.IDS_INVALID_PATH, path), VmBRSetup.IDS_MB_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else {
@@ -144,11 +144,11 @@ namespace VmBRSetup.Dialogs {
                             }
                         }
                         else {
-                            MessageBox.Show(VmBRSetup.IDS_NETWORK_DRIVE, VmBRSetup.IDS_MB_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(string.Format(VmBRSetup.IDS_NETWORK_DRIVE, path), VmBRSetup.IDS_MB_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                     catch (Exception) {
-                        MessageBox.Show(VmBRSetup.IDS_INVALID_PATH, VmBRSetup.IDS_MB_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(string.Format(VmBRSetup.IDS_INVALID_PATH, path), VmBRSetup.IDS_MB_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else {

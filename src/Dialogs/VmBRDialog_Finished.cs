@@ -82,16 +82,17 @@ namespace VmBRSetup.Dialogs
 
     private void linkLabelLogs_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
+      // The log folder is built from the drive part of the system directory. For example
+      // "C:\Windows\system32" gives "C:\ProgramData\Cyleno\Setup\Temp".
+      string strLogDir = Environment.SystemDirectory.Split('\\')[0] + @"\ProgramData\Cyleno\Setup\Temp";
       try
       {
-        // The log folder is built from the drive part of the system directory. For example
-        // "C:\Windows\system32" gives "C:\ProgramData\Cyleno\Setup\Temp".
-        System.Diagnostics.Process.Start(Environment.SystemDirectory.Split('\\')[0] + @"\ProgramData\Cyleno\Setup\Temp");
+        System.Diagnostics.Process.Start(strLogDir);
       }
       catch (System.Exception)
       {
         // A failure to open the folder is reported to the user and not rethrown.
-        System.Windows.Forms.MessageBox.Show(VmBRSetup.IDS_DEBUGDIR_FAIL, VmBRSetup.IDS_MB_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        System.Windows.Forms.MessageBox.Show(string.Format(VmBRSetup.IDS_DEBUGDIR_FAIL, strLogDir), VmBRSetup.IDS_MB_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
     }
     #endregion

@@ -122,7 +122,7 @@ namespace VmBRSetup.Dialogs
                 }
                 else if (!VmSQLUtilProvider.CheckDBName(tbVBRDbName.Text))
                 {
-                    MessageBox.Show(VmBRSetup.IDS_INVALID_DB_NAME, VmBRSetup.IDS_MB_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(string.Format(VmBRSetup.IDS_INVALID_DB_NAME, tbVBRDbName.Text), VmBRSetup.IDS_MB_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     bValid = false;
                 }
                 else
