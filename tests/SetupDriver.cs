@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Cyleno.Controls;
 using VmBRSetup;
 using VmBRSetupHost;
+using VmSetupWizardTypes.Interfaces;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -74,9 +75,9 @@ namespace VmBRSetup.Tests
             }
         }
 
-        public T Page<T>() where T : class
+        public ICustomDialog Page(Type typePage)
         {
-            return Engine.GetWizardPagesList().Select(pageInfo => pageInfo.CustomDialog).OfType<T>().Single();
+            return Engine.GetWizardPagesList().Single(pageInfo => pageInfo.CustomDialog != null && pageInfo.CustomDialog.GetType() == typePage).CustomDialog;
         }
 
         private void CloseMessageBoxes(object sender, EventArgs e)
