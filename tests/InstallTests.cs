@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
@@ -12,13 +13,22 @@ namespace VmBRSetup.Tests
 {
     public class InstallTests
     {
-        internal static int FreePort()
+        /// <summary>
+        /// Two different ports that nothing listens on.
+        /// </summary>
+        internal static string[] FreePorts()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int nPort = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return nPort;
+            TcpListener[] arrListeners = { new TcpListener(IPAddress.Loopback, 0), new TcpListener(IPAddress.Loopback, 0) };
+            foreach (TcpListener listener in arrListeners)
+            {
+                listener.Start();
+            }
+            string[] arrPorts = arrListeners.Select(listener => ((IPEndPoint)listener.LocalEndpoint).Port.ToString()).ToArray();
+            foreach (TcpListener listener in arrListeners)
+            {
+                listener.Stop();
+            }
+            return arrPorts;
         }
 
         /// <summary>
@@ -40,8 +50,9 @@ namespace VmBRSetup.Tests
         [Fact]
         public void FreshInstallWalksFromWelcomeToFinishedAndRecordsTheDatabase()
         {
-            string strVbrPort = FreePort().ToString();
-            string strCatalogPort = (int.Parse(strVbrPort) == 65535 ? 1024 : int.Parse(strVbrPort) + 1).ToString();
+            string[] arrPorts = FreePorts();
+            string strVbrPort = arrPorts[0];
+            string strCatalogPort = arrPorts[1];
             string strAccount = Environment.MachineName + @"\" + Environment.UserName;
             TextWriter consoleOut = Console.Out;
             StringWriter output = new StringWriter();

@@ -244,13 +244,12 @@ namespace VmBRSetup.Tests
         {
             using (SetupDriver driver = new SetupDriver())
             {
-                string strVbrPort = InstallTests.FreePort().ToString();
-                string strCatalogPort = InstallTests.FreePort().ToString();
-                EnterPorts(driver, strVbrPort, strCatalogPort);
+                string[] arrPorts = InstallTests.FreePorts();
+                EnterPorts(driver, arrPorts[0], arrPorts[1]);
 
                 Assert.Equal("wizardPageDirInfo", driver.PageName);
-                Assert.Equal(strVbrPort, VmPropertyHandler.Get("VbrServicePort"));
-                Assert.Equal(strCatalogPort, VmPropertyHandler.Get("CatalogServicePort"));
+                Assert.Equal(arrPorts[0], VmPropertyHandler.Get("VbrServicePort"));
+                Assert.Equal(arrPorts[1], VmPropertyHandler.Get("CatalogServicePort"));
             }
         }
 
@@ -264,7 +263,7 @@ namespace VmBRSetup.Tests
                 using (SetupDriver driver = new SetupDriver())
                 {
                     string strBusyPort = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
-                    EnterPorts(driver, InstallTests.FreePort().ToString(), strBusyPort);
+                    EnterPorts(driver, InstallTests.FreePorts()[0], strBusyPort);
 
                     Assert.Equal("wizardPagePort", driver.PageName);
                     Assert.Contains(strBusyPort, driver.Messages.Single());
@@ -282,7 +281,7 @@ namespace VmBRSetup.Tests
         {
             using (SetupDriver driver = new SetupDriver())
             {
-                string strPort = InstallTests.FreePort().ToString();
+                string strPort = InstallTests.FreePorts()[0];
                 EnterPorts(driver, strPort, strPort);
 
                 Assert.Equal("wizardPagePort", driver.PageName);
@@ -295,7 +294,7 @@ namespace VmBRSetup.Tests
         {
             using (SetupDriver driver = new SetupDriver(bCatalog: false))
             {
-                string strPort = InstallTests.FreePort().ToString();
+                string strPort = InstallTests.FreePorts()[0];
                 driver.GoTo("wizardPagePort");
                 Assert.False(driver.Find<TextBox>("tbCatalogPort").Visible);
                 EnterPorts(driver, strPort, strPort);
