@@ -32,19 +32,24 @@ namespace VmBRSetup.Tests
         }
 
         /// <summary>
-        /// Removes the product key an install writes, and its parent when nothing else is in it.
+        /// Removes an HKLM key a test wrote, and the parents under SOFTWARE that it leaves empty.
         /// </summary>
-        internal static void RemoveProductKey()
+        internal static void RemoveKey(string strKey)
         {
-            Registry.LocalMachine.DeleteSubKeyTree(VmHostWindow.ProductKey, false);
-            using (RegistryKey regkeyVendor = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Cyleno"))
+            Registry.LocalMachine.DeleteSubKeyTree(strKey, false);
+            string strParent = strKey.Substring(0, strKey.LastIndexOf('\\'));
+            while (strParent.Contains("\\"))
             {
-                if (regkeyVendor == null || regkeyVendor.SubKeyCount + regkeyVendor.ValueCount > 0)
+                using (RegistryKey regkeyParent = Registry.LocalMachine.OpenSubKey(strParent))
                 {
-                    return;
+                    if (regkeyParent == null || regkeyParent.SubKeyCount + regkeyParent.ValueCount > 0)
+                    {
+                        return;
+                    }
                 }
+                Registry.LocalMachine.DeleteSubKey(strParent);
+                strParent = strParent.Substring(0, strParent.LastIndexOf('\\'));
             }
-            Registry.LocalMachine.DeleteSubKey(@"SOFTWARE\Cyleno");
         }
 
         [Fact]
@@ -108,7 +113,7 @@ namespace VmBRSetup.Tests
             finally
             {
                 Console.SetOut(consoleOut);
-                RemoveProductKey();
+                RemoveKey(VmHostWindow.ProductKey);
             }
         }
     }

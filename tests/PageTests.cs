@@ -199,7 +199,7 @@ namespace VmBRSetup.Tests
                 }
                 else
                 {
-                    Registry.LocalMachine.DeleteSubKeyTree(SqlServerKey, false);
+                    InstallTests.RemoveKey(SqlServerKey);
                 }
             }
         }
@@ -231,7 +231,7 @@ namespace VmBRSetup.Tests
             }
             finally
             {
-                InstallTests.RemoveProductKey();
+                InstallTests.RemoveKey(VmHostWindow.ProductKey);
             }
         }
 
@@ -423,7 +423,7 @@ namespace VmBRSetup.Tests
             }
             finally
             {
-                InstallTests.RemoveProductKey();
+                InstallTests.RemoveKey(VmHostWindow.ProductKey);
             }
         }
 
