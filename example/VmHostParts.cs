@@ -1,3 +1,4 @@
+// The parts of the engine parameter that the start implements as the setup host does.
 using System.Collections.Generic;
 using Microsoft.Win32;
 using VmManagedSetupLib;

@@ -1,3 +1,4 @@
+// The start's setup window: it does the setup host's part for VmBRDialogEngine (README.md).
 using System;
 using System.Collections.Generic;
 using System.Drawing;

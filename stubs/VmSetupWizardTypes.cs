@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Cyleno.Controls;
 using VmManagedSetupLib;
 using VmSetupWizardTypes.Enums;
+using VmSetupWizardTypes.Global;
 using VmSetupWizardTypes.Interfaces;
 
 namespace VmSetupWizardTypes.Enums
@@ -25,9 +26,9 @@ namespace VmSetupWizardTypes.Interfaces
 {
     public interface IDialogEngine
     {
-        void Initialize(VmSetupWizardTypes.Global.VmDialogEngineParameter dialogEngineParam, int nProductCount);
-        List<VmSetupWizardTypes.Global.VmWizardPageInfo> GetWizardPagesList();
-        List<VmSetupWizardTypes.Global.VmDialog> GetDialogList();
+        void Initialize(VmDialogEngineParameter dialogEngineParam, int nProductCount);
+        List<VmWizardPageInfo> GetWizardPagesList();
+        List<VmDialog> GetDialogList();
         string GetPropertyValue(string strPropertyAlias);
         List<object> GetInstallStagePrereqParameter(string strParamName);
         string GetWelcomeImage();
