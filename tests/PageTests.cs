@@ -124,7 +124,8 @@ namespace VmBRSetup.Tests
                 driver.GoTo("wizardPageCredUI");
                 driver.Find<TextBox>("tbServicePassword").Text = "Pw2";
                 driver.Next();
-                driver.Find<RadioButton>("rbSQLInstallNew").Checked = true;
+                Assert.True(driver.Find<RadioButton>("rbSQLInstallNew").Checked);
+                Assert.False(driver.Find<ComboBox>("cmbSQLInstance").Enabled);
                 driver.Next();
 
                 Assert.Equal("wizardPagePort", driver.PageName);

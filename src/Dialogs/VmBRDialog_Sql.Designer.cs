@@ -134,6 +134,7 @@ namespace VmBRSetup.Dialogs
             // rbSQLInstallNew
             //
             this.rbSQLInstallNew.AutoSize = true;
+            this.rbSQLInstallNew.Checked = true;
             this.rbSQLInstallNew.Location = new System.Drawing.Point(12, 73);
             this.rbSQLInstallNew.Name = "rbSQLInstallNew";
             this.rbSQLInstallNew.Size = new System.Drawing.Size(340, 17);

@@ -25,8 +25,10 @@ namespace VmBRSetup.Dialogs
             m_vbrDialogEngine = vbrDialogEngine;
             InitializeComponent();
             // Has to run after InitializeComponent, because it fills the combo box and may change
-            // the radio buttons that only exist after that call.
+            // the radio buttons that only exist after that call. The instance fields then follow
+            // the checked radio button.
             EnumerateLocalSql();
+            rbSQLInstallNewRenewStates();
 
             tbVBRDbName.Text = "CylenoBackup";
         }
