@@ -116,6 +116,7 @@ namespace VmBRSetup.Dialogs {
                     isFolderChange = false;
                 }
             }
+            folderBrowseDlg.Dispose();
         }
 
         /// <summary>
@@ -155,6 +156,7 @@ namespace VmBRSetup.Dialogs {
                     isFolderChange = false;
                 }
             }
+            folderBrowseDlg.Dispose();
         }
         #endregion
 
