@@ -75,7 +75,6 @@ namespace VmBRSetup.Tests
                     driver.Find<TextBox>("tbServicePassword").Text = "Secret1";
                     driver.Next();
                     lstVisited.Add(driver.PageName);
-                    driver.Find<RadioButton>("rbSQLInstallNew").Checked = true;
                     driver.Next();
                     lstVisited.Add(driver.PageName);
                     driver.Find<TextBox>("tbVBRPort").Text = strVbrPort;

@@ -437,7 +437,7 @@ namespace VmBRSetup.Tests
             {
                 { typeof(VmBRDialog_LicPath), new List<object> { "/tmp/a.lic" } },
                 { typeof(VmBRDialog_Credential), new List<object> { @"HOST\user1", "pw" } },
-                { typeof(VmBRDialog_Sql), new List<object> { true, @"HOST\INST", "Db1" } },
+                { typeof(VmBRDialog_Sql), new List<object> { false, @"HOST\INST", "Db1" } },
                 { typeof(VmBRDialog_PortConfig), new List<object> { "1001", "1002" } },
                 { typeof(VmBRDialog_DirInfo), new List<object> { "/data/catalog", "/data/nfs" } }
             };
