@@ -34,7 +34,6 @@ namespace VmBRSetup
 
             //Define predefined dialog index's
             Dictionary<int, VmPredefinedDialog> dicPredefinedDialogs = new Dictionary<int, VmPredefinedDialog>();
-            dicPredefinedDialogs = new Dictionary<int, VmPredefinedDialog>();
             dicPredefinedDialogs.Add(1, VmPredefinedDialog.Setup_Eula);
             dicPredefinedDialogs.Add(2, VmPredefinedDialog.Setup_Prereq);
             dicPredefinedDialogs.Add(3, VmPredefinedDialog.Setup_Progress);
