@@ -16,7 +16,7 @@ namespace VmBRSetup.Dialogs {
             this.wizardPageDirInfo = new Cyleno.Controls.WizardPage();
             this.groupBoxCatalog = new System.Windows.Forms.GroupBox();
             this.pbCatalog = new System.Windows.Forms.PictureBox();
-            this.btnCalatogChange = new System.Windows.Forms.Button();
+            this.btnCatalogChange = new System.Windows.Forms.Button();
             this.lblCatalogFolder = new System.Windows.Forms.Label();
             this.lblCatalogFolderDescr = new System.Windows.Forms.Label();
             this.groupBoxNFS = new System.Windows.Forms.GroupBox();
@@ -58,7 +58,7 @@ namespace VmBRSetup.Dialogs {
             // groupBoxCatalog
             // 
             this.groupBoxCatalog.Controls.Add(this.pbCatalog);
-            this.groupBoxCatalog.Controls.Add(this.btnCalatogChange);
+            this.groupBoxCatalog.Controls.Add(this.btnCatalogChange);
             this.groupBoxCatalog.Controls.Add(this.lblCatalogFolder);
             this.groupBoxCatalog.Controls.Add(this.lblCatalogFolderDescr);
             this.groupBoxCatalog.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
@@ -77,16 +77,16 @@ namespace VmBRSetup.Dialogs {
             this.pbCatalog.TabIndex = 6;
             this.pbCatalog.TabStop = false;
             // 
-            // btnCalatogChange
+            // btnCatalogChange
             // 
-            this.btnCalatogChange.Font = new System.Drawing.Font("Tahoma", 8.25F);
-            this.btnCalatogChange.Location = new System.Drawing.Point(416, 48);
-            this.btnCalatogChange.Name = "btnCalatogChange";
-            this.btnCalatogChange.Size = new System.Drawing.Size(75, 23);
-            this.btnCalatogChange.TabIndex = 5;
-            this.btnCalatogChange.Text = "Br&owse...";
-            this.btnCalatogChange.UseVisualStyleBackColor = true;
-            this.btnCalatogChange.Click += new System.EventHandler(this.btnCalatogChange_Click);
+            this.btnCatalogChange.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this.btnCatalogChange.Location = new System.Drawing.Point(416, 48);
+            this.btnCatalogChange.Name = "btnCatalogChange";
+            this.btnCatalogChange.Size = new System.Drawing.Size(75, 23);
+            this.btnCatalogChange.TabIndex = 5;
+            this.btnCatalogChange.Text = "Br&owse...";
+            this.btnCatalogChange.UseVisualStyleBackColor = true;
+            this.btnCatalogChange.Click += new System.EventHandler(this.btnCatalogChange_Click);
             // 
             // lblCatalogFolder
             // 
@@ -196,7 +196,7 @@ namespace VmBRSetup.Dialogs {
         private Cyleno.Controls.WizardPage wizardPageDirInfo;
         private System.Windows.Forms.GroupBox groupBoxCatalog;
         private System.Windows.Forms.PictureBox pbCatalog;
-        private System.Windows.Forms.Button btnCalatogChange;
+        private System.Windows.Forms.Button btnCatalogChange;
         private System.Windows.Forms.Label lblCatalogFolder;
         private System.Windows.Forms.Label lblCatalogFolderDescr;
         private System.Windows.Forms.GroupBox groupBoxNFS;

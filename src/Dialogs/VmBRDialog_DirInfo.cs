@@ -122,7 +122,7 @@ namespace VmBRSetup.Dialogs {
         /// <summary>
         /// Same selection rules as the write-cache browser, but applied to the catalog folder.
         /// </summary>
-        private void btnCalatogChange_Click(object sender, EventArgs e) {
+        private void btnCatalogChange_Click(object sender, EventArgs e) {
             FolderBrowserDialog folderBrowseDlg = new FolderBrowserDialog();
             folderBrowseDlg.Description = VmBRSetup.IDS_FOLDERBROWSEDIALOG_HEADER;
 
