@@ -112,7 +112,7 @@ namespace VmBRSetup.Dialogs
 
                 // Both catalog rows depend on this same flag, so they appear or disappear
                 // together.
-                if (m_dialogEngineParam.SetupConfiguration[0])
+                if (m_dialogEngineParam.SetupConfiguration[(int)VmDialogEngineConstants.CustomDialogType.VBRC])
                 {
                     AddRecord("Catalog service port", VmSetupWizardDialogEngineLib.VmPropertyHandler.Get("CatalogServicePort"));
                 }
@@ -120,7 +120,7 @@ namespace VmBRSetup.Dialogs
                 AddRecord("Service port", VmSetupWizardDialogEngineLib.VmPropertyHandler.Get("VbrServicePort"));
 
                 AddRecord("vPower NFS Root folder", VmSetupWizardDialogEngineLib.VmPropertyHandler.Get("VbrNfsDatastore"));
-                if (m_dialogEngineParam.SetupConfiguration[0])
+                if (m_dialogEngineParam.SetupConfiguration[(int)VmDialogEngineConstants.CustomDialogType.VBRC])
                 {
                     AddRecord("Guest file system catalog", VmSetupWizardDialogEngineLib.VmPropertyHandler.Get("CatalogPath"));
                 }

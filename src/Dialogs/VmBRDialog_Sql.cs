@@ -200,7 +200,7 @@ namespace VmBRSetup.Dialogs
             string sCustomDialog = String.Empty;
             // Only product index 1 has a custom dialog here; every other index gets an empty
             // string.
-            if (1 == nProductIndex)
+            if ((int)VmBRProductFeatures.VBR_COMPONENT == nProductIndex)
             {
                 sCustomDialog = "VBR_SQLSettings";
             }
